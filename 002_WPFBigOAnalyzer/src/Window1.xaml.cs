@@ -520,9 +520,7 @@ namespace WPFBigOAnalyzer
             foreach (double x in Marker.Point)
             {
                 pa = new WPFGraphDataPoint();
-                // Y starts at -1 because cntr is post-incremented, so the first curve value is
-                // plotted at index -1.
-                pa.Y = cntr++;
+                pa.Y = ++cntr;
                 pa.X = x;
 
                 ws.Points.Add(pa);
