@@ -11,7 +11,6 @@ namespace Performance {
         /// </summary>
         public void Start() {
             _start = System.Diagnostics.Stopwatch.GetTimestamp();
-            _stop = _start;
         }
 
         /// <summary>
