@@ -39,6 +39,11 @@ namespace Tests
             af.RunAnalysis(true);
             AssertMarkers(af);
             Assert.True(AnalysisFactory.Max >= AnalysisFactory.Min);
+
+            // An instance method is timed on an instance of its class.
+            af = Factory("Linq.Fibonacci", "set_Index", 10);
+            af.RunAnalysis(true);
+            AssertMarkers(af);
         }
 
         [Fact]

@@ -169,12 +169,14 @@ namespace WPFBigOAnalyzer {
                 _sw.Stop();
 			    this._markerPoints[0] = MarkerPoint;
 				if (EntryPoint.GetType().FullName.IndexOf("System.Reflection.RuntimeMethodInfo") != -1 && InfiniteAsy) {
+					// An instance method runs on an instance built by the class's full name.
+					object Instance = _entryPointMethod.IsStatic ? null : _asm.CreateInstance(TargetClass.FullName);
 					for (_theCount = 1; _theCount < InfinityPoint; _theCount++) {
 						// The boxed argument is a double, so the target's single parameter must
 						// accept a double.
 						TheParam[0] = _theCount;
 						_sw.Start();
-						_entryPointMethod.Invoke(TargetClass, TheParam);
+						_entryPointMethod.Invoke(Instance, TheParam);
                         _sw.Stop();
 					    System.GC.WaitForPendingFinalizers();
                         this._markerPoints[(int)_theCount] = MarkerPoint;
@@ -186,8 +188,6 @@ namespace WPFBigOAnalyzer {
                             Max = MarkerPoint[0];
 					}
                 } else if (EntryPoint.GetType().FullName.IndexOf("System.Reflection.RuntimePropertyInfo") != -1 && InfiniteAsy) {
-                    // The property branch and the non-infinite method branch build their own
-                    // instance by the class's full name.
                     object Instance = _asm.CreateInstance(TargetClass.FullName);
                     for (_theCount = 1; _theCount < InfinityPoint; _theCount++) {
                         _sw.Start();
