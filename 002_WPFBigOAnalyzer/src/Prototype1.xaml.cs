@@ -245,7 +245,7 @@ namespace WPFBigOAnalyzer {
         private void RenderGraph() {
 		    cv.Children.RemoveRange(5, cv.Children.Count - 5);
             cvGrid.Children.RemoveRange(0, cvGrid.Children.Count);
-		    double InfinityPoint = Convert.ToDouble(tbInfinityPoint.Text);
+		    double InfinityPoint = _af.InfinityPoint;
             double InfinityRatioScale = Math.Abs(100.00 / InfinityPoint);
             double YDivision = (PointRulerRec1.RenderedGeometry.Bounds.Bottom / 100.00) * 10.00;
             DecoratedMarker[] DecoratedMarkersArray = DecoratedMarkers.ToArray();

@@ -330,7 +330,7 @@ namespace WPFBigOAnalyzer
         //renders graph and colurs
         void RenderGraph()
         {
-            double InfinityPoint = System.Convert.ToDouble(tbInfinityPoint.Text);
+            double InfinityPoint = _af.InfinityPoint;
 
             DecoratedMarker[] markers = DecoratedMarkers.ToArray();
             // The X axis runs to the rounded sum of all measured times, because each plotted point
@@ -502,7 +502,7 @@ namespace WPFBigOAnalyzer
        
         void RenderGraph(Heurstics.TraditionalStatistical ts)
         {
-            double InfinityPoint = System.Convert.ToDouble(tbInfinityPoint.Text);
+            double InfinityPoint = _af.InfinityPoint;
             DecoratedMarker Marker = Heurstics.TraditionalStatistical.BestGuessMarker;
             // The last value of the best-matching curve sets the X range of the heuristic graph.
             double xMax = Marker.Point[Marker.Point.Length - 1];
