@@ -229,7 +229,7 @@ namespace WPFBigOAnalyzer {
         }
 
 		private void IndexMarkers() {
-            String EntryMethod = cbEntryMethod.SelectedValue.ToString();
+            String EntryMethod = _af.EntryPoint.ToString();
             double[] Point;
 		    foreach(object obj in _af.MarkerPoints) {
                 Point = (double[])obj;

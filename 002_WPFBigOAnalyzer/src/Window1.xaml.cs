@@ -318,7 +318,7 @@ namespace WPFBigOAnalyzer
 
         private void IndexMarkers()
         {
-            string entryPoint = this.cbEntryMethod.SelectedValue.ToString();
+            string entryPoint = _af.EntryPoint.ToString();
 
             foreach (object o in _af.MarkerPoints)
             {
