@@ -442,7 +442,10 @@ namespace WPFBigOAnalyzer
                     }
                 }
             }
-            
+            // Fewer than ten markers meet the grid rule for most Infinity Points; empty lines fill
+            // the rest, so the hint reads no null slot and every overlay keeps its 21 children.
+            while (i < 20)
+                graphCanvas.Children.Add(GridLines[++i] = new Line());
 
             Rectangle r = GetPerformanceHint(GridLines);
             GridLines[0] = r;
