@@ -173,9 +173,8 @@ namespace WPFBigOAnalyzer.Heurstics
             {
                 data = new MultivariateSample(2);
                 target = _TargetData[fname];
-                // runAt is fixed by the first target only; a later, shorter target would make the
-                // inner loop read zeros past its filled columns, and a longer one is cut short.
-                if (runAt == 0) runAt = target.Length;
+                // runAt is this target's length, the width of its calcData below.
+                runAt = target.Length;
                 // Reference curves are regenerated at this target's length so each curve's point
                 // count matches the columns of calcData.
                 GetRefrenceData(target.Length);
