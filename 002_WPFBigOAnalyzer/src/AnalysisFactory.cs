@@ -26,8 +26,8 @@ namespace WPFBigOAnalyzer {
 		private double _theCount, _timeIndex = 0.00, _pointIndex = 0.00;
 		private Object[] _markerPoints;
         /// <summary>
-        /// Static, so all instances share them and they persist across runs. Both start at 0, and
-        /// RunAnalysis updates them but never resets them.
+        /// Static, so all instances share them. Both start at 0; a method run sets them to its
+        /// least and greatest readings.
         /// </summary>
         private static double _min, _max;
 
@@ -182,9 +182,9 @@ namespace WPFBigOAnalyzer {
                         this._markerPoints[(int)_theCount] = MarkerPoint;
 					    // Each read of MarkerPoint samples the stopwatch again and builds a new
 					    // array.
-					    if (Min > MarkerPoint[0])
+					    if (_theCount == 1 || Min > MarkerPoint[0])
 					        Min = MarkerPoint[0];
-                        if (Max < MarkerPoint[0])
+                        if (_theCount == 1 || Max < MarkerPoint[0])
                             Max = MarkerPoint[0];
 					}
                 } else if (EntryPoint.GetType().FullName.IndexOf("System.Reflection.RuntimePropertyInfo") != -1 && InfiniteAsy) {
