@@ -48,7 +48,9 @@ namespace WPFBigOAnalyzer
             SeriesGridLines = new Dictionary<string, FrameworkElement[]>();
             _canvasCache = graphCanvas;
             graph.Series.Clear();
+            graph.RefreshEvt -= new RoutedEventHandler(refresh);
             graph.RefreshEvt += new RoutedEventHandler(refresh);
+            heursticGraph.RefreshEvt -= new RoutedEventHandler(refresh);
             heursticGraph.RefreshEvt+=new RoutedEventHandler(refresh);
             _reportDocument = reportDocument;
         }
