@@ -37,7 +37,7 @@ namespace Linq
                 try
                 {
                     // This recursive listing can throw partway through; only the two exceptions
-                    // below are caught, and any other leaves the critical region open.
+                    // below are caught, and the region ends in the finally block either way.
                     var dirsb = from dirs2 in diri.GetDirectories("*", SearchOption.AllDirectories) orderby dirs2.FullName select dirs2;
                     Console.WriteLine("Directory: <" + diri.FullName + "> contains the following directories:");
                     foreach (DirectoryInfo dirj in dirsb)
@@ -54,7 +54,10 @@ namespace Linq
                 {
                     Console.WriteLine("Unathorized Access Violation for: [" + diri.FullName + "] uave:" + uave.Message);
                 }
-                System.Threading.Thread.EndCriticalRegion();
+                finally
+                {
+                    System.Threading.Thread.EndCriticalRegion();
+                }
             }
 
         }
