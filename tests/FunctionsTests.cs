@@ -18,6 +18,7 @@ namespace Tests
         [Fact]
         public void NineReferenceCurvesFollowTheirRules()
         {
+            AnalysisFactory.Min = 0;
             AnalysisFactory.Max = 50;
             DecoratedMarker[] curves = Curves(175);
             Assert.Equal(9, curves.Select(c => c.MarkerText).Distinct().Count());
