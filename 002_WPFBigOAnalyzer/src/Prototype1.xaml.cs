@@ -174,7 +174,7 @@ namespace WPFBigOAnalyzer {
 		private void tbInfinityPointTextChanged(object sender, TextChangedEventArgs e) {
 			try {
                 int TestInput = 0;
-                Int32.TryParse(this.tbInfinityPoint.Text.ToString(), out TestInput);
+                Int32.TryParse(this.tbInfinityPoint.Text, out TestInput);
                 if (TestInput != 0) _af.InfinityPoint = TestInput;
 			    else if (this.tbInfinityPoint.Text.Length > 0) this.tbInfinityPoint.Text = this.tbInfinityPoint.Text.Substring(0, this.tbInfinityPoint.Text.Length - 1);
 			} catch {

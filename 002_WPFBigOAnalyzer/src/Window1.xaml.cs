@@ -134,8 +134,8 @@ namespace WPFBigOAnalyzer
 
             //Binds the combined arrays to the entrypoint ui's combo box
             object[] miA = new object[mi.Length + pi.Length];
-            Array.Copy((Array)mi, miA, mi.Length);
-            Array.Copy((Array)pi, 0, miA, mi.Length, pi.Length);
+            Array.Copy(mi, miA, mi.Length);
+            Array.Copy(pi, 0, miA, mi.Length, pi.Length);
             this.cbEntryMethod.ItemsSource = miA;
         }
 
@@ -162,7 +162,7 @@ namespace WPFBigOAnalyzer
             try
             {
                 int i = 0;
-                int.TryParse(this.tbInfinityPoint.Text.ToString(), out i);
+                int.TryParse(this.tbInfinityPoint.Text, out i);
 
                 // A zero or unparsable value removes the last typed character instead of updating
                 // the infinity point, so zero is never stored.
@@ -500,7 +500,7 @@ namespace WPFBigOAnalyzer
 
             r.Height = graph.GraphCanvas.ActualHeight;
             r.Width = graph.GraphCanvas.ActualWidth;
-            r.Fill = (Brush)myBrush;
+            r.Fill = myBrush;
 
             return r;
         }
