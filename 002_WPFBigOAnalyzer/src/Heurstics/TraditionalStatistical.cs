@@ -81,14 +81,12 @@ namespace WPFBigOAnalyzer.Heurstics
             double result = -1;
             sb = new StringBuilder(1000);
             Dictionary<string, Object> d;
-            Object o;
             foreach (string fname in _ResultData.Keys)
             {
                 d = (Dictionary<string, Object>)_ResultData[fname];
                 sb.Append("~~~~~~~~~~~~~~~~").Append(fname).Append("~~~~~~~~~~~~~~~~").Append("\r\n");
                 try
                 {
-                    o = d["Persons r Test: "];
                     sb.Append("Persons r Test: ").Append(d["Persons r Test: "]).Append("\r\n");
                     sb.Append("P(r' < r): ").Append(d["P(r' < r): "]).Append("\r\n");
                     sb.Append("P(r' > r): ").Append(d["P(r' > r): "]).Append("\r\n");
@@ -104,7 +102,7 @@ namespace WPFBigOAnalyzer.Heurstics
                         BestGuess = fname;
                         // Takes the text after the first colon as the reference key, matching how
                         // result keys are built in RunTests.
-                        string[] split = fname.Split(Convert.ToChar(":"));
+                        string[] split = fname.Split(':');
                         BestGuessMarker = _RefrenceData[split[1]];
                     }
                 }
@@ -139,21 +137,18 @@ namespace WPFBigOAnalyzer.Heurstics
             Type t = functions.GetType("WPFBigOAnalyzer.BigOFunction.Functions");
             
             // test all of our BigO funcitonss
-            MethodInfo i;
             DecoratedMarker decor;
-            int runAtTest = infinityPoint;
             // Every public method whose name contains "Line" is invoked with the point count and
             // must return a DecoratedMarker; duplicate MarkerText values throw on Add.
-            foreach (MethodInfo method in functions.GetType("WPFBigOAnalyzer.BigOFunction.Functions").GetMethods())
+            foreach (MethodInfo method in t.GetMethods())
             {
-                i = method;
                  //Make sure we will not run any none BigO functions
                 // at this time (should only be methods that are lines)
-                if (i.Name.IndexOf("Line") == -1)
+                if (method.Name.IndexOf("Line") == -1)
                     continue;
                 // Passing the Type as target works only if these methods are static, where the
                 // target is ignored.
-                decor = (DecoratedMarker)i.Invoke(t, new object[] { runAtTest});
+                decor = (DecoratedMarker)method.Invoke(t, new object[] { infinityPoint});
                 _RefrenceData.Add(decor.MarkerText, decor);
             }
         }
@@ -166,7 +161,6 @@ namespace WPFBigOAnalyzer.Heurstics
             MultivariateSample data;
             DecoratedMarker[] target;
             int j, k, i2;
-            double val;
             int n, z;
             Dictionary<string, Object> d;
             foreach (string fname in _TargetData.Keys)
@@ -197,8 +191,7 @@ namespace WPFBigOAnalyzer.Heurstics
                     i2 = 0;
                     foreach (double point in _RefrenceData[key].Point)
                     {
-                        val = (double)point;
-                        calcData[k, i2++] = val;
+                        calcData[k, i2++] = point;
                     }
                 }
                 Thread.EndCriticalRegion();
