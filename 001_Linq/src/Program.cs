@@ -157,7 +157,7 @@ namespace Linq
             get { return n; }
             // Setting Index stores the Binet-formula term rather than the index, so the getter
             // returns that term. For n=5 it is floor((11.09+0.09)/2.236)=5.
-            set { n = Math.Floor((Math.Pow(golden(), Convert.ToDouble(value)) - Math.Pow(1 - golden(), Convert.ToDouble(value)))/Math.Sqrt(5)); }
+            set { n = Math.Floor((Math.Pow(golden(), value) - Math.Pow(1 - golden(), value))/Math.Sqrt(5)); }
         }
         static double golden()
         {
