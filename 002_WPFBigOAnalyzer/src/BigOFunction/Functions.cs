@@ -31,7 +31,7 @@ namespace WPFBigOAnalyzer.BigOFunction
             return new DecoratedMarker(af, "O(1)", null);
         }
 
-        //0(n)
+        //O(n)
         static double n(int n)
         {
             // Linear reference curve with slope 2: index 5 gives 10.
@@ -48,7 +48,7 @@ namespace WPFBigOAnalyzer.BigOFunction
             return new DecoratedMarker(af, "O(n)", null);
         }
 
-        //0(n log n)
+        //O(n log n)
         static double nLogn(int n)
         {
             double a = Math.Log(n) * n;
@@ -71,7 +71,7 @@ namespace WPFBigOAnalyzer.BigOFunction
             return new DecoratedMarker(af, "O(n log n)", null);
         }
 
-        //0(log n)
+        //O(log n)
         static double logn(int n)
         {
             double a = Math.Log(n);
